@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
