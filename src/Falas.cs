@@ -35,5 +35,8 @@ public class FalasClip : PlayableAsset
 [TrackBindingType(typeof(TextMeshProUGUI))]
 public class FalasTrack : TrackAsset
 {
-
+    public override Playable CreateTrackMixer(PlayableGraph graph, UnityEngine.GameObject go, int inputCount)
+    {
+        return ScriptPlayable<FalasTrackMixer>.Create(graph, inputCount);
+    }
 }
