@@ -135,6 +135,16 @@ public static class Cena
         return g;
     }
 
+    // The player's control, offline or online.
+    static void Controle<T>(GameObject g) where T : Jogador, new()
+    {
+        T j = g.AddComponent<T>();
+        j.velocidade = 5;
+        j.forcaNoPulo = 8;
+        j.direcao = 0.8f;
+        g.AddComponent<PlayerInput>();
+    }
+
     // The ground (layer 6), the goals, the walls, the scoreboard's and crowd's animators and the ball.
     static GameObject Campo()
     {
@@ -170,11 +180,7 @@ public static class Cena
 
         GameObject player = Corpo(Novo("Player"), "Player", -4);
         player.transform.localScale = new Vector3(0.8f, 0.8f, 1);
-        Jogador j = player.AddComponent<Jogador>();
-        j.velocidade = 5;
-        j.forcaNoPulo = 8;
-        j.direcao = 0.8f;
-        player.AddComponent<PlayerInput>();
+        Controle<Jogador>(player);
         Gatilho("PeDir", "PeDir", -3.5f, -2.3f);
 
         GameObject ini = Som(Corpo(Novo(inimigo == "Soberba" ? "Soberba" : "Inimigo"), "Inimigo", 4));
@@ -277,11 +283,7 @@ public static class Cena
         GameObject avatar = Motor.Prefab("Player");
         avatar.AddComponent<PhotonView>();
         Corpo(avatar, "Player", 0);
-        JogadorNET j = avatar.AddComponent<JogadorNET>();
-        j.velocidade = 5;
-        j.forcaNoPulo = 8;
-        j.direcao = 0.8f;
-        avatar.AddComponent<PlayerInput>();
+        Controle<JogadorNET>(avatar);
         PhotonNetwork.prefabs["Player"] = avatar;
 
         GameManager gm = Novo("GameManager").AddComponent<GameManager>();

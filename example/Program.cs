@@ -13,9 +13,16 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-    public static void Main(string[] args)
+    public static int Main(string[] args)
     {
-        Cena.Carregar(args.Length > 0 ? args[0] : "Avareza");
+        string inimigo = args.Length > 0 ? args[0] : "Avareza";
+        if (Array.IndexOf(Cena.inimigos, inimigo) < 0)
+        {
+            Console.WriteLine("Inimigos: " + string.Join(", ", Cena.inimigos));
+            return 1;
+        }
+
+        Cena.Carregar(inimigo);
         Mostrar();
 
         string linha;
@@ -51,6 +58,7 @@ public static class Program
             }
             Mostrar();
         }
+        return 0;
     }
 
     static void Mostrar()

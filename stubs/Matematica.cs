@@ -38,11 +38,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ")";
-        }
     }
 
     public struct Vector3
@@ -80,11 +75,6 @@ namespace UnityEngine
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             return a + (b - a) * Mathf.Clamp01(t);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
         }
     }
 
@@ -127,7 +117,7 @@ namespace UnityEngine
     {
         public static bool Approximately(float a, float b)
         {
-            return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), 1E-37f);
+            return Math.Abs(b - a) < 1E-06f;
         }
 
         public static int RoundToInt(float f)

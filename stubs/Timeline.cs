@@ -84,9 +84,12 @@ namespace UnityEngine.Playables
         }
     }
 
-    public abstract class PlayableAsset : Object
+    public class PlayableAsset : Object
     {
-        public abstract Playable CreatePlayable(PlayableGraph graph, GameObject owner);
+        public virtual Playable CreatePlayable(PlayableGraph graph, GameObject owner)
+        {
+            return Playable.Create(graph);
+        }
     }
 
     public class PlayableDirector : MonoBehaviour
@@ -191,20 +194,10 @@ namespace UnityEngine.Timeline
         {
             return Playable.Create(graph, inputCount);
         }
-
-        public override Playable CreatePlayable(PlayableGraph graph, GameObject owner)
-        {
-            return Playable.Create(graph);
-        }
     }
 
     public class TimelineAsset : PlayableAsset
     {
         public List<TrackAsset> tracks = new List<TrackAsset>();
-
-        public override Playable CreatePlayable(PlayableGraph graph, GameObject owner)
-        {
-            return Playable.Create(graph);
-        }
     }
 }

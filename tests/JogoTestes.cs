@@ -81,17 +81,15 @@ public class JogoTestes
     public void NomeDoJogadorESalvoEApareceNaCutscene()
     {
         Motor.Limpar();
-        NomeDoJogador entrada = Cena.Novo("Nome").AddComponent<NomeDoJogador>();
-        entrada.texto = Cena.Novo("Texto").AddComponent<Text>();
-        entrada.texto.text = "Ana";
-        entrada.SetNome();
-        Assert.Equal("Ana", PlayerPrefs.GetString("Nome"));
-
         NomeDoJogador comCampo = Cena.Novo("ComCampo").AddComponent<NomeDoJogador>();
-        comCampo.texto = Cena.Novo("Texto2").AddComponent<Text>();
+        comCampo.texto = Cena.Novo("Texto").AddComponent<Text>();
         comCampo.carregarNome = Cena.Novo("Campo").AddComponent<InputField>();
+        comCampo.texto.text = "Ana";
+        comCampo.SetNome();
+        comCampo.texto.text = "";
+
         NomeDoJogador semCampo = Cena.Novo("SemCampo").AddComponent<NomeDoJogador>();
-        semCampo.texto = Cena.Novo("Texto3").AddComponent<Text>();
+        semCampo.texto = Cena.Novo("Texto2").AddComponent<Text>();
         GameObject cutscene = Cena.Novo("Cutscene");
         Text fala = cutscene.AddComponent<Text>();
         TextoCutsceneInicio inicio = cutscene.AddComponent<TextoCutsceneInicio>();
@@ -100,9 +98,7 @@ public class JogoTestes
         inicio.parte3 = ".";
         Motor.Quadro();
 
-        Assert.Equal("Ana", comCampo.texto.text);
-        Assert.Equal("Ana", comCampo.carregarNome.text);
-        Assert.Equal("Ana", semCampo.texto.text);
+        Assert.Equal(new[] { "Ana", "Ana", "Ana" }, new[] { comCampo.texto.text, comCampo.carregarNome.text, semCampo.texto.text });
         Assert.Equal("Olá, Ana! Vamos, Ana.", fala.text);
     }
 
