@@ -21,11 +21,10 @@ public class MyPhotonPlayer : MonoBehaviour
         todosJogadores = PhotonNetwork.PlayerList;
 
 
-        // Counts every other player in the room, so the index equals room size minus one: with two
-        // players it is 1.
+        // Counts the players who joined the room before this one: the first has 0, the second 1.
         foreach (Player p in todosJogadores)
         {
-            if (p != PhotonNetwork.LocalPlayer)
+            if (p.ActorNumber < PhotonNetwork.LocalPlayer.ActorNumber)
             {
                 meuNumero++;
             }

@@ -32,11 +32,11 @@ public class ProjetilLuxuria : MonoBehaviour
         // skips it.
         if (collision.gameObject == j.gameObject)
         {
-            StartCoroutine(Skill());
+            j.StartCoroutine(Skill());
         }
 
         // Any hit not tagged "Inimigo" spawns the effect and removes the projectile after 3
-        // seconds, so the coroutine above has time to finish.
+        // seconds; the coroutine above runs on the player, so it finishes even after that.
         if (collision.gameObject.tag != "Inimigo")
         {
             Instantiate(effect, transform.position, transform.rotation);

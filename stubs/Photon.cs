@@ -9,6 +9,10 @@ namespace Photon.Realtime
 {
     public class Player
     {
+        private static int entrados;
+
+        // The server numbers the players in the order they come in: 1, 2, ...
+        public int ActorNumber = ++entrados;
     }
 }
 

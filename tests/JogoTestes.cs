@@ -176,6 +176,19 @@ public class JogoTestes
 
         Assert.Equal(new Vector2(5, 8), avatares[0].GetComponent<Rigidbody2D>().velocity);
         Assert.Equal(Vector2.zero, avatares[1].GetComponent<Rigidbody2D>().velocity);
+
+        // Both already in the room when each client starts: each still takes his own spawn.
+        Cena.Carregar("Online");
+        PhotonNetwork.sala.AddRange(new[] { primeiro, segundo });
+        foreach (Player p in PhotonNetwork.PlayerList)
+        {
+            PhotonNetwork.LocalPlayer = p;
+            Cena.Novo("MyPhotonPlayer").AddComponent<MyPhotonPlayer>();
+            Motor.Quadro();
+        }
+        avatares = GameObject.FindGameObjectsWithTag("Player");
+        Assert.Equal(new Vector3(-4, -2, 0), avatares[0].transform.position);
+        Assert.Equal(new Vector3(4, -2, 0), avatares[1].transform.position);
     }
 
     [Fact]

@@ -323,7 +323,13 @@ public class PartidaTestes
 
         Cena.Contato("ProjetilLuxuria", "Bola");
         Assert.True(Pegar<Jogador>("Player").podeMover);
-        Motor.Rodar(3);
+        Motor.Rodar(2);
+        Cena.Contato("ProjetilLuxuria", "Player");
+        Motor.Rodar(1);
         Assert.Null(GameObject.Find("ProjetilLuxuria"));
+
+        // The stun outlives the projectile that caused it.
+        Motor.Rodar(1);
+        Assert.True(Pegar<Jogador>("Player").podeMover);
     }
 }
