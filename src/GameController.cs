@@ -191,8 +191,8 @@ public class GameController : MonoBehaviour
         // screen.
         if (!fimDePartida)
         {
-            _inimigo.GetComponent<InimigoIA>().enabled = (true);
-            _player.GetComponent<Jogador>().enabled = (true);
+            _inimigo.GetComponent<InimigoIA>().enabled = true;
+            _player.GetComponent<Jogador>().enabled = true;
         }
 
         _player.GetComponent<Collider2D>().enabled = true;
