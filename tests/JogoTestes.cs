@@ -11,7 +11,7 @@ using Xunit;
 using static PartidaTestes;
 
 /// <summary>
-/// Sounds, menus, the player's name, the cutscene timelines and the online match: jobs 9 to 15.
+/// Sounds, menus, the player's name, the cutscene timelines and the online match.
 /// </summary>
 public class JogoTestes
 {

@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The offline match, built as the start builds it: jobs 1 to 8.
+/// The offline match, built as the start builds it.
 /// </summary>
 public class PartidaTestes
 {
